@@ -69,13 +69,14 @@ namespace Stalker
             {
                 suvDriver01.AttachBlip();
             }
-            // Each spawn adds another Tick handler, and all of them act on the latest car and
-            // driver.
+            // One Tick handler, however many spawns, acts on the latest car and driver.
+            Tick -= new EventHandler(mashHorn);
             Tick += new EventHandler(mashHorn);
         }
 
         private void mashHorn(object sender, EventArgs e) 
         {
+            if (!Exists(suvDriver01) || !Exists(suvStalker01)) return;
             if (suvDriver01.isIdle)
             {
                 if (Player.Character.Position.DistanceTo(suvDriver01.Position) < 20.0f)
