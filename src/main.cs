@@ -70,11 +70,11 @@ namespace Stalker
                 suvDriver01.AttachBlip();
             }
             // One Tick handler, however many spawns, acts on the latest car and driver.
-            Tick -= new EventHandler(mashHorn);
-            Tick += new EventHandler(mashHorn);
+            Tick -= new EventHandler(stalkPlayer);
+            Tick += new EventHandler(stalkPlayer);
         }
 
-        private void mashHorn(object sender, EventArgs e) 
+        private void stalkPlayer(object sender, EventArgs e) 
         {
             if (!Exists(suvDriver01) || !Exists(suvStalker01)) return;
             if (suvDriver01.isIdle)
